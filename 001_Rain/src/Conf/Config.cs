@@ -262,7 +262,7 @@ namespace Rain.Conf
                             }
                         }
                     }
-                    catch  { }
+                    catch  { potInstallPath = null; }
 
                     if (!string.IsNullOrEmpty(potInstallPath))
                     {

@@ -2,6 +2,7 @@ using Newtonsoft.Json;
 using RainData.Properties;
 using System.Windows.Media;
 using System.ComponentModel;
+using RainUtils;
 
 namespace Rain.Data
 {

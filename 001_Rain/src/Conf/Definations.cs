@@ -1,0 +1,10 @@
+namespace Rain.Conf
+{
+    public static class Definations
+    {
+        public enum LogLevel
+        {
+            Info
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Rain.Data.Lesson
+{
+    public class SlideInfo
+    {
+    }
+}

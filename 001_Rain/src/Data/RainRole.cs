@@ -1,0 +1,7 @@
+namespace Rain.Data
+{
+    public enum RainRole
+    {
+        Student
+    }
+}
