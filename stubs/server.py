@@ -28,11 +28,12 @@ class Handler(http.server.BaseHTTPRequestHandler):
                                "md5": hashlib.md5(data).hexdigest()}).encode()
             self.send(200, body, with_body, {"Content-Type": "application/json"})
         elif path == "/download/" + name:
-            start = int(self.headers.get("Range", "bytes=0-")[6:].split("-")[0] or 0)
+            byte_range = self.headers.get("Range")
+            start = int(byte_range[6:].split("-")[0]) if byte_range else 0
             headers = {"Content-Type": "application/octet-stream", "Accept-Ranges": "bytes"}
-            if self.headers.get("Range"):
+            if byte_range:
                 headers["Content-Range"] = "bytes %d-%d/%d" % (start, len(data) - 1, len(data))
-            self.send(206 if self.headers.get("Range") else 200, data[start:], with_body, headers)
+            self.send(206 if byte_range else 200, data[start:], with_body, headers)
         else:
             self.send(404, b"", with_body, {})
 
