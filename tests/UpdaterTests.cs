@@ -1,9 +1,13 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Net;
 using System.Security.Cryptography;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Threading;
+using System.Windows.Forms;
 using Rain;
 using Rain.Conf;
 using Xunit;
@@ -38,6 +42,85 @@ namespace RainTests
             }
             Assert.True(File.Exists(installer));
             Assert.Equal("/lang=zh-CN\n", File.ReadAllText(installer + ".args"));
+        }
+
+        [Fact]
+        public void QuitDuringADownloadAsksOnce()
+        {
+            // SERVER_INDEX 1 points the form at this listener, which holds the download until the quit is answered.
+            ManualResetEvent release = new ManualResetEvent(false);
+            HttpListener listener = new HttpListener();
+            listener.Prefixes.Add("http://*:80/");
+            listener.Start();
+            new Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        HttpListenerContext context = listener.GetContext();
+                        bool info = context.Request.Url.AbsolutePath == "/api/get_version_info";
+                        byte[] body = Encoding.UTF8.GetBytes(info ? "{\"url\":\"http://www.classroom-host.example/RainClassroom_Quit.exe\",\"md5\":\"0\"}" : "installer");
+                        if (!info && context.Request.HttpMethod == "GET")
+                        {
+                            release.WaitOne();
+                        }
+                        context.Response.ContentLength64 = body.Length;
+                        if (context.Request.HttpMethod == "GET")
+                        {
+                            context.Response.OutputStream.Write(body, 0, body.Length);
+                        }
+                        context.Response.Close();
+                    }
+                }
+                catch (Exception)
+                {
+                }
+            }) { IsBackground = true }.Start();
+            int prompts = 0;
+            Thread ui = new Thread(() =>
+            {
+                RainClassroomUpdateForm form = new RainClassroomUpdateForm("en-US", "12", "2016");
+                Form answered = null;
+                bool closing = false;
+                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
+                timer.Tick += (sender, e) =>
+                {
+                    Form prompt = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form && f != answered);
+                    if (prompt != null)
+                    {
+                        prompts++;
+                        answered = prompt;
+                        prompt.DialogResult = DialogResult.OK;
+                    }
+                    else if (answered != null)
+                    {
+                        release.Set();
+                    }
+                    else if (!closing)
+                    {
+                        closing = true;
+                        form.BeginInvoke(new Action(form.Close));
+                    }
+                };
+                timer.Start();
+                Application.Run(form);
+            });
+            try
+            {
+                Config.SERVER_INDEX = 1;
+                ui.SetApartmentState(ApartmentState.STA);
+                ui.IsBackground = true;
+                ui.Start();
+                Assert.True(ui.Join(30000));
+                Assert.Equal(1, prompts);
+            }
+            finally
+            {
+                Config.SERVER_INDEX = 0;
+                release.Set();
+                listener.Close();
+            }
         }
 
         [Fact]

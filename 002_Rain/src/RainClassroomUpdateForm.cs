@@ -430,6 +430,10 @@ namespace Rain
                     Thread.Sleep(2000);
                     SetForegroundWindow(p.MainWindowHandle);
                 }
+                catch (Win32Exception)
+                {
+                    MessageBox.Show(Rain.Properties.Resources.Update_exception, Rain.Properties.Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
                 catch
                 { }
             });
@@ -499,7 +503,7 @@ namespace Rain
         protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
         {
             _Stop = true;
-            if (!_Complete)
+            if (!_Complete && !_Quit)
             {
                 if (MessageBox.Show(Rain.Properties.Resources.Quit_update, Rain.Properties.Resources.Prompt, MessageBoxButtons.OKCancel) == DialogResult.Cancel)
                 {
@@ -574,6 +578,10 @@ namespace Rain
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && _FileStream != null)
+            {
+                _FileStream.Close();
             }
             base.Dispose(disposing);
         }

@@ -252,7 +252,8 @@ namespace Rain.Conf
                     string potInstallPath = null;
                     try
                     {
-                        potInstallPath = Path.Combine(RegistryHelpers.GetInstallPath(), "RainClassroom", "Pot");
+                        string installPath = RegistryHelpers.GetInstallPath();
+                        potInstallPath = string.IsNullOrEmpty(installPath) ? null : Path.Combine(installPath, "RainClassroom", "Pot");
                         if (!Directory.Exists(potInstallPath))
                         {
                             potInstallPath = Path.Combine(RegistryHelpers.GetInstallPath2(), "RainClassroom", "Pot");
