@@ -103,17 +103,17 @@ namespace RainTests
         {
             try
             {
-                Config.SERVER_INDEX = 1;
+                Config.SERVER_INDEX = Config.HTTP;
                 Assert.Equal("http://www.classroom-host.example", Config.SERVER_HOST);
                 Assert.Equal("ws://www.classroom-host.example/wsapp/", Config.WS_HOST);
-                Config.SERVER_INDEX = 0;
+                Config.SERVER_INDEX = Config.HTTPS;
                 Assert.Equal("https://www.classroom-host.example", Config.DOWNLOAD_PAGE);
                 Assert.Equal("wss://www.classroom-host.example/wsapp/", Config.WS_HOST);
                 Assert.Equal("https://www.classroom-host.example/xtcourse/course_list", Config.XTCOURSE_LIST_URL);
             }
             finally
             {
-                Config.SERVER_INDEX = 0;
+                Config.SERVER_INDEX = Config.HTTPS;
             }
         }
 

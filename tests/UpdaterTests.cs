@@ -47,7 +47,7 @@ namespace RainTests
         [Fact]
         public void QuitDuringADownloadAsksOnce()
         {
-            // SERVER_INDEX 1 points the form at this listener, which holds the download until the quit is answered.
+            // SERVER_INDEX HTTP points the form at this listener, which holds the download until the quit is answered.
             ManualResetEvent release = new ManualResetEvent(false);
             HttpListener listener = new HttpListener();
             listener.Prefixes.Add("http://*:80/");
@@ -108,7 +108,7 @@ namespace RainTests
             });
             try
             {
-                Config.SERVER_INDEX = 1;
+                Config.SERVER_INDEX = Config.HTTP;
                 ui.SetApartmentState(ApartmentState.STA);
                 ui.IsBackground = true;
                 ui.Start();
@@ -117,7 +117,7 @@ namespace RainTests
             }
             finally
             {
-                Config.SERVER_INDEX = 0;
+                Config.SERVER_INDEX = Config.HTTPS;
                 release.Set();
                 listener.Close();
             }
@@ -162,14 +162,14 @@ namespace RainTests
             Assert.Matches("^[0-9a-f]{32}$", md5);
             try
             {
-                Config.SERVER_INDEX = 1;
+                Config.SERVER_INDEX = Config.HTTP;
                 url = string.Empty;
                 Utils.GetData(ref url, ref md5, 12, "2016");
                 Assert.Equal(string.Empty, url);
             }
             finally
             {
-                Config.SERVER_INDEX = 0;
+                Config.SERVER_INDEX = Config.HTTPS;
             }
         }
     }

@@ -24,12 +24,8 @@ namespace Rain.Conf
         /// CONFIG_INDEX is const, so the product is fixed at build time. It must stay within 0..4,
         /// or every getter that uses it throws IndexOutOfRangeException.
         /// </summary>
-        public const int CONFIG_INDEX = 0;
+        public const int CONFIG_INDEX = RAIN;
 
-        /// <summary>
-        /// serverHost and wsHost compare SERVER_INDEX with the literals 0 and 1, not with these
-        /// constants, so changing these values does not change which arrays are chosen.
-        /// </summary>
         public const int HTTPS = 0; // the index of the https host
         public const int HTTP = 1; // the index of the http host
 
@@ -61,7 +57,7 @@ namespace Rain.Conf
         /// wsHost null, and then SERVER_HOST, DOWNLOAD_PAGE, WS_HOST and the URL templates throw
         /// NullReferenceException.
         /// </summary>
-        public static int SERVER_INDEX = 0;
+        public static int SERVER_INDEX = HTTPS;
         public static string DOWNLOAD_PAGE { get { return serverHost[CONFIG_INDEX]; } }
 		public static string BUCKET { get { return bucket[CONFIG_INDEX]; } }
 		public static string QINIU_BUCKET_URL { get { return qiniuBucketURL[CONFIG_INDEX]; } }
@@ -69,8 +65,8 @@ namespace Rain.Conf
 		/// The array is picked again on every read, so a new SERVER_INDEX takes effect on the next
 		/// property access.
 		/// </summary>
-		private static string[] serverHost { get { switch (SERVER_INDEX) { case 0: return serverHost_HTTPS; case 1: return serverHost_HTTP; default: return null; } } }
-        private static string[] wsHost { get { switch (SERVER_INDEX) { case 0: return wsHost_HTTPS; case 1: return wsHost_HTTP; default: return null; } } }
+		private static string[] serverHost { get { switch (SERVER_INDEX) { case HTTPS: return serverHost_HTTPS; case HTTP: return serverHost_HTTP; default: return null; } } }
+        private static string[] wsHost { get { switch (SERVER_INDEX) { case HTTPS: return wsHost_HTTPS; case HTTP: return wsHost_HTTP; default: return null; } } }
         public static string SERVER_HOST { get { return serverHost[CONFIG_INDEX]; } }
         /// <summary>
         /// These are string.Format templates. RAIN_COURSE_MARKET needs three arguments, ADD_LINK

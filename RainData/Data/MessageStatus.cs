@@ -37,7 +37,7 @@ namespace Rain.Data
 		// 不区分线程
 		public static void ChangeStatus(MessageOut ms, int status, string errMsg=null)
 		{
-			if (status >= 0 && status <= 2)
+			if (status >= MSG_UNSEND && status <= MSG_ERR)
 			{
 				ms.Status = status;
 				if (!string.IsNullOrEmpty(errMsg))
