@@ -68,7 +68,6 @@ namespace Rain
         {
             _CultureName = cultureName;
             Rain.Properties.Resources.Culture = new System.Globalization.CultureInfo(cultureName.ToLower() == "zh-cn" ? "zh-CN" : "en-US");
-            ComponentResourceManager resources = new ComponentResourceManager(typeof(RainClassroomUpdateForm));
 
             Text = Rain.Properties.Resources.Rain_classroom_update;
             labelUpdate.Text = Rain.Properties.Resources.Loading;
@@ -79,7 +78,7 @@ namespace Rain
 
         private void Init()
         {
-            btnCancel.Text = Rain.Properties.Resources.Cancel;;
+            btnCancel.Text = Rain.Properties.Resources.Cancel;
             btnCancel.Tag = "Cancel";
 
             if (!Directory.Exists(_TempPath))
@@ -94,8 +93,7 @@ namespace Rain
             _Url = url;
             _MD5 = md5;
 
-            System.Text.RegularExpressions.Regex regex = null;
-            regex = new System.Text.RegularExpressions.Regex("RainClassroom.(.*?)exe");
+            System.Text.RegularExpressions.Regex regex = new System.Text.RegularExpressions.Regex("RainClassroom.(.*?)exe");
             System.Text.RegularExpressions.Match match = regex.Match(_Url);
 
             _FileName = match.Value;
@@ -210,8 +208,7 @@ namespace Rain
                 {
                     if (_Stop || _Quit)
                         break;
-                    object o = request.GetResponse() as HttpWebResponse;
-                    var statusCode = ((HttpWebResponse)o).StatusCode;
+                    HttpStatusCode statusCode = ((HttpWebResponse)request.GetResponse()).StatusCode;
                     totalDownloadedByte = osize + totalDownloadedByte;
                     System.Windows.Forms.Application.DoEvents();
                     fileStream.Write(by, 0, osize);
@@ -220,7 +217,6 @@ namespace Rain
                         this.progressBarUpdate.Value = (int)totalDownloadedByte;
                     }));
                     osize = stream.Read(by, 0, by.Length);
-                    float per = (float)totalDownloadedByte / (float)totalBytes;
                     System.Windows.Forms.Application.DoEvents();
                 }
 
@@ -548,7 +544,7 @@ namespace Rain
             Close();
         }
 
-        private void pictureBox1_MouseHover(object sender, EventArgs e)
+        private void pbMinimize_MouseHover(object sender, EventArgs e)
         {
             this.pbMinimize.Image = Rain.Properties.Resources.minimize_hover;
         }
@@ -707,7 +703,7 @@ namespace Rain
             this.pbMinimize.Click += new EventHandler(this.pbMinimize_Click);
             this.pbMinimize.MouseEnter += new EventHandler(this.pbMinimize_MouseEnter);
             this.pbMinimize.MouseLeave += new EventHandler(this.pbMinimize_MouseLeave);
-            this.pbMinimize.MouseHover += new EventHandler(this.pictureBox1_MouseHover);
+            this.pbMinimize.MouseHover += new EventHandler(this.pbMinimize_MouseHover);
             // 
             // RainClassroomUpdateForm
             // 
