@@ -466,7 +466,7 @@ namespace Rain
             }
             else
             {
-                string text = Rain.Properties.Resources.Cotinue_download;
+                string text = Rain.Properties.Resources.Continue_download;
             }
         }
 
